@@ -1,0 +1,196 @@
+using UnityEngine;
+using UnityEngine.UI;
+using GoogleMobileAds.Api;
+using System;
+
+/// <summary>
+/// The Mono AOT compiler recognises this attribute by name only, so an empty declaration is enough
+/// to mark static methods called back from native code.
+/// </summary>
+public sealed class MonoPInvokeCallbackAttribute : System.Attribute
+{
+	public MonoPInvokeCallbackAttribute (Type type) { }
+}
+
+/// <summary>
+/// Results scene: shows the last score and the high score for the stored difficulty, plays music if
+/// sound is on, and keeps a banner ad up until the scene is left.
+/// </summary>
+public class GameOverManager : MonoBehaviour {
+
+    public GoogleMobileAds.Api.BannerView bannerView { get; set; }
+
+    public AudioClip touchSound;
+    public Text playerScoreOutput;
+    public Text highScoreOutput;
+    public SpriteRenderer playerScoreSpriteRenderer;
+    public SpriteRenderer highScoreSpriteRenderer;
+    public Sprite playerScoreSpriteYellow;
+    public Sprite playerScoreSpriteBlue;
+    public Sprite playerScoreSpriteRed;
+    public Sprite highScoreSpriteYellow;
+    public Sprite highScoreSpriteBlue;
+    public Sprite highScoreSpriteRed;
+    public GameObject musicCreditGO;
+    public AudioSource backgroundMusicOutput;
+
+    private AudioSource audioOutput;
+    private bool sound = true;
+    private int playerScore;
+    private int highScore;
+    private int difficult = 1;
+
+	// Use this for initialization
+	void Start () {
+        audioOutput = GetComponent<AudioSource>();
+        // Must run first, because the music, score and sprite steps below read the values loaded
+        // here.
+        GetPlayerPrefs();
+        PlayBackgroundMusic();
+        SetScores();
+        ShowAd();
+    }
+
+    private void ShowAd()
+    {
+        this.bannerView = new BannerView("ca-app-pub-0000000000000000/0000000000", AdSize.Banner, AdPosition.Bottom);
+        AdRequest request = new AdRequest.Builder().Build();
+        this.bannerView.LoadAd(request);
+    }
+
+    private void HideAd()
+    {
+        this.bannerView.Destroy();
+    }
+
+    private void PlayBackgroundMusic() {
+        if (sound)
+        {
+            backgroundMusicOutput.Play();
+            musicCreditGO.SetActive(true);
+        }
+    }
+
+    private void GetPlayerPrefs() {
+        // Without stored keys, sound stays on and difficulty stays 1, the normal rules.
+        if(PlayerPrefs.HasKey("sound"))
+        {
+            sound = PlayerPrefs.GetInt("sound") == 1;
+        }
+        if (PlayerPrefs.HasKey("difficult"))
+        {
+            difficult = PlayerPrefs.GetInt("difficult");
+        }
+        // A difficulty outside 0–2 loads no high score, so the high score shows as 0.
+        switch (difficult)
+        {
+            case 0: GetHighScore("highScoreEasy");
+                break;
+            case 1: GetHighScore("highScoreNormal");
+                break;
+            case 2: GetHighScore("highScoreHard");
+                break;
+        }
+        if (PlayerPrefs.HasKey("playerScore"))
+        {
+            playerScore = PlayerPrefs.GetInt("playerScore");
+        }
+    }
+
+    private void GetHighScore(string playerPrefsHighScoreKey)
+    {
+        if (PlayerPrefs.HasKey(playerPrefsHighScoreKey))
+        {
+            highScore = PlayerPrefs.GetInt(playerPrefsHighScoreKey);
+        }
+    }
+
+    private void SetScores()
+    {
+        playerScoreOutput.text = playerScore.ToString();
+        highScoreOutput.text = highScore.ToString();
+        switch (difficult)
+        {
+            case 0:
+                ChangeDifficultSprite(playerScoreSpriteBlue, highScoreSpriteBlue);
+                break;
+            case 1:
+                ChangeDifficultSprite(playerScoreSpriteYellow, highScoreSpriteYellow);
+                break;
+            case 2:
+                ChangeDifficultSprite(playerScoreSpriteRed, highScoreSpriteRed);
+                break;
+        }
+    }
+
+    private void ChangeDifficultSprite(Sprite newPlayerScoreSprite, Sprite newHighScoreSprite)
+    {
+        playerScoreSpriteRenderer.sprite = newPlayerScoreSprite;
+        highScoreSpriteRenderer.sprite = newHighScoreSprite;
+    }
+
+	// Update is called once per frame
+	void Update () {
+        // Escape is also what the Android back button reports.
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            Menu();
+        }
+        GameObject selectedObject = CircleBeingTouched();
+        if (selectedObject != null)
+        {
+            // The click plays for any collider touched, not only the two named circles.
+            if (sound)
+            {
+                audioOutput.PlayOneShot(touchSound);
+            }
+            switch (selectedObject.name)
+            {
+                case "playAgainCircle":
+                    PlayAgain();
+                    break;
+                case "menuCircle":
+                    Menu();
+                    break;
+            }
+        }
+	}
+
+    private void PlayAgain()
+    {
+        // The banner is destroyed before the scene change because it is not part of the scene and
+        // would otherwise stay on screen.
+        HideAd();
+        Application.LoadLevel(1);
+    }
+
+    private void Menu()
+    {
+        HideAd();
+        Application.LoadLevel(0);
+    }
+
+    private GameObject CircleBeingTouched()
+    {
+        GameObject objectBeingTouched = null;
+        // Only the first finger counts, and only on the frame it goes down, so holding a finger
+        // does not trigger again.
+        if (Input.touchCount > 0)
+        {
+            Touch touch = Input.GetTouch(0);
+            if (touch.phase == TouchPhase.Began)
+            {
+                Vector3 wp = Camera.main.ScreenToWorldPoint(touch.position);
+                Vector2 touchPos = new Vector2(wp.x, wp.y);
+                // A zero-length ray tests the single point under the finger against 2D colliders.
+                RaycastHit2D hit = Physics2D.Raycast(touchPos, Vector2.zero);
+                if (hit.collider != null)
+                {
+                    objectBeingTouched = hit.collider.gameObject;
+                }
+            }
+        }
+
+        return objectBeingTouched;
+    }
+}
