@@ -80,7 +80,7 @@ public static class Program
     private static void Show()
     {
         Console.WriteLine("level " + Application.loadedLevel);
-        foreach (GameObject gameObject in Engine.scene)
+        foreach (GameObject gameObject in Engine.scene.FindAll(g => g.activeSelf))
         {
             string shown = "";
             SpriteRenderer spriteRenderer = gameObject.GetComponent<SpriteRenderer>();
@@ -111,7 +111,7 @@ public static class Program
             {
                 shown += collider.isTrigger ? " trigger" : " touch";
             }
-            if (gameObject.activeSelf && shown != "")
+            if (shown != "")
             {
                 Vector3 position = Camera.main.WorldToScreenPoint(gameObject.transform.position);
                 Console.WriteLine("  " + gameObject.name + " (" + Math.Round(position.x) + "," + Math.Round(position.y) + ")" + shown);

@@ -36,7 +36,7 @@ namespace UnityEngine
         /// </summary>
         public static void Frame()
         {
-            foreach (MonoBehaviour behaviour in Behaviours())
+            foreach (MonoBehaviour behaviour in Active<MonoBehaviour>())
             {
                 if (!behaviour.started)
                 {
@@ -44,7 +44,7 @@ namespace UnityEngine
                     Send(behaviour, "Start", null);
                 }
             }
-            foreach (MonoBehaviour behaviour in Behaviours())
+            foreach (MonoBehaviour behaviour in Active<MonoBehaviour>())
             {
                 Send(behaviour, "Update", null);
             }
@@ -60,35 +60,28 @@ namespace UnityEngine
 
         public static void Pause()
         {
-            foreach (MonoBehaviour behaviour in Behaviours())
+            foreach (MonoBehaviour behaviour in Active<MonoBehaviour>())
             {
                 Send(behaviour, "OnApplicationPause", true);
             }
         }
 
-        internal static List<Collider2D> Colliders()
+        /// <summary>
+        /// The components of this type on the scene's active objects, in scene order.
+        /// </summary>
+        internal static List<T> Active<T>() where T : Component
         {
-            List<Collider2D> colliders = new List<Collider2D>();
+            List<T> found = new List<T>();
             foreach (GameObject gameObject in scene.FindAll(g => g.activeSelf))
             {
-                colliders.AddRange(gameObject.components.FindAll(c => c is Collider2D).ConvertAll(c => (Collider2D)c));
+                found.AddRange(gameObject.components.FindAll(c => c is T).ConvertAll(c => (T)c));
             }
-            return colliders;
-        }
-
-        private static List<MonoBehaviour> Behaviours()
-        {
-            List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-            foreach (GameObject gameObject in scene.FindAll(g => g.activeSelf))
-            {
-                behaviours.AddRange(gameObject.components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
-            }
-            return behaviours;
+            return found;
         }
 
         private static void Triggers()
         {
-            List<Collider2D> colliders = Colliders();
+            List<Collider2D> colliders = Active<Collider2D>();
             HashSet<Tuple<Collider2D, Collider2D>> now = new HashSet<Tuple<Collider2D, Collider2D>>();
             for (int i = 0; i < colliders.Count; i++)
             {

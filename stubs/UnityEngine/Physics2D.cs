@@ -33,7 +33,7 @@ namespace UnityEngine
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
         {
             RaycastHit2D hit = new RaycastHit2D();
-            hit.collider = Engine.Colliders().Find(collider => collider.Overlaps(origin, 0));
+            hit.collider = Engine.Active<Collider2D>().Find(collider => collider.Overlaps(origin, 0));
             return hit;
         }
     }
