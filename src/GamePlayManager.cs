@@ -18,7 +18,7 @@ public class GamePlayManager : MonoBehaviour {
     private int score = 0;
     private int highScore;
     private bool sound;
-    private int difficult;
+    private int difficult = 1;
     private bool firstTouch;
     private int lastHit;
 
