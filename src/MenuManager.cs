@@ -108,11 +108,11 @@ public class MenuManager : MonoBehaviour
     /// <summary>
     /// A level with no saved score shows 0, not the previous level's score.
     /// </summary>
-    private void GetHighScore(string playerPrefsDifficultKey)
+    private void GetHighScore(string playerPrefsHighScoreKey)
     {
-        if (PlayerPrefs.HasKey(playerPrefsDifficultKey))
+        if (PlayerPrefs.HasKey(playerPrefsHighScoreKey))
         {
-            highScore = PlayerPrefs.GetInt(playerPrefsDifficultKey);
+            highScore = PlayerPrefs.GetInt(playerPrefsHighScoreKey);
         } else
         {
             highScore = 0;
