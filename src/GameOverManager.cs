@@ -38,7 +38,7 @@ public class GameOverManager : MonoBehaviour {
     private bool sound = true;
     private int playerScore;
     private int highScore;
-    private int difficult = 1;
+    private int difficult = Const.DIFFICULT_NORMAL;
 
 	// Use this for initialization
 	void Start () {
@@ -72,7 +72,7 @@ public class GameOverManager : MonoBehaviour {
     }
 
     private void GetPlayerPrefs() {
-        // Without stored keys, sound stays on and difficulty stays 1, the normal rules.
+        // Without stored keys, sound stays on and difficulty stays Normal.
         if(PlayerPrefs.HasKey("sound"))
         {
             sound = PlayerPrefs.GetInt("sound") == 1;
@@ -84,11 +84,11 @@ public class GameOverManager : MonoBehaviour {
         // A difficulty outside 0–2 loads no high score, so the high score shows as 0.
         switch (difficult)
         {
-            case 0: GetHighScore("highScoreEasy");
+            case Const.DIFFICULT_EASY: GetHighScore("highScoreEasy");
                 break;
-            case 1: GetHighScore("highScoreNormal");
+            case Const.DIFFICULT_NORMAL: GetHighScore("highScoreNormal");
                 break;
-            case 2: GetHighScore("highScoreHard");
+            case Const.DIFFICULT_HARD: GetHighScore("highScoreHard");
                 break;
         }
         if (PlayerPrefs.HasKey("playerScore"))
@@ -111,13 +111,13 @@ public class GameOverManager : MonoBehaviour {
         highScoreOutput.text = highScore.ToString();
         switch (difficult)
         {
-            case 0:
+            case Const.DIFFICULT_EASY:
                 ChangeDifficultSprite(playerScoreSpriteBlue, highScoreSpriteBlue);
                 break;
-            case 1:
+            case Const.DIFFICULT_NORMAL:
                 ChangeDifficultSprite(playerScoreSpriteYellow, highScoreSpriteYellow);
                 break;
-            case 2:
+            case Const.DIFFICULT_HARD:
                 ChangeDifficultSprite(playerScoreSpriteRed, highScoreSpriteRed);
                 break;
         }

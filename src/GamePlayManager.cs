@@ -18,7 +18,7 @@ public class GamePlayManager : MonoBehaviour {
     private int score = 0;
     private int highScore;
     private bool sound;
-    private int difficult = 1;
+    private int difficult = Const.DIFFICULT_NORMAL;
     private bool firstTouch;
     private int lastHit;
 
@@ -43,11 +43,11 @@ public class GamePlayManager : MonoBehaviour {
         }
         switch (difficult)
         {
-            case 0: GetHighScore("highScoreEasy");
+            case Const.DIFFICULT_EASY: GetHighScore("highScoreEasy");
                 break;
-            case 1: GetHighScore("highScoreNormal");
+            case Const.DIFFICULT_NORMAL: GetHighScore("highScoreNormal");
                 break;
-            case 2: GetHighScore("highScoreHard");
+            case Const.DIFFICULT_HARD: GetHighScore("highScoreHard");
                 break;
         }
     }
@@ -86,11 +86,11 @@ public class GamePlayManager : MonoBehaviour {
                 {
                     switch (difficult)
                     {
-                        case 0: gameOverFlag = CheckGameOverEasy();
+                        case Const.DIFFICULT_EASY: gameOverFlag = CheckGameOverEasy();
                             break;
-                        case 1: gameOverFlag = CheckGameOverNormal();
+                        case Const.DIFFICULT_NORMAL: gameOverFlag = CheckGameOverNormal();
                             break;
-                        case 2: gameOverFlag = CheckGameOverHard();
+                        case Const.DIFFICULT_HARD: gameOverFlag = CheckGameOverHard();
                             break;
                     }                 
                     if (gameOverFlag == false)
@@ -110,7 +110,7 @@ public class GamePlayManager : MonoBehaviour {
                     pointer.CanRotate = true;
                     switch (difficult)
                     {
-                        case 2: quarterCircles.CanRotate = true;
+                        case Const.DIFFICULT_HARD: quarterCircles.CanRotate = true;
                             break;
                     }
                     firstTouch = false;
@@ -121,10 +121,10 @@ public class GamePlayManager : MonoBehaviour {
         // hit. Easy ends only on a wrong tap.
         switch (difficult)
         {
-            case 1: if (pointer.HasGameOverByLoopNumber())
+            case Const.DIFFICULT_NORMAL: if (pointer.HasGameOverByLoopNumber())
                     gameOverFlag = true;
                 break;
-            case 2: if (pointer.HasGameOverByLoopNumber())
+            case Const.DIFFICULT_HARD: if (pointer.HasGameOverByLoopNumber())
                     gameOverFlag = true;
                 break;
         }
@@ -316,7 +316,7 @@ public class GamePlayManager : MonoBehaviour {
         switch (difficult)
         {
             // On Hard the quarter circles also reverse and take a new random speed.
-            case 2: quarterCircles.InvertRotation();
+            case Const.DIFFICULT_HARD: quarterCircles.InvertRotation();
                 break;
         }
     }
@@ -336,11 +336,11 @@ public class GamePlayManager : MonoBehaviour {
         {
             switch (difficult)
             {
-                case 0: SetHighScore("highScoreEasy");
+                case Const.DIFFICULT_EASY: SetHighScore("highScoreEasy");
                     break;
-                case 1: SetHighScore("highScoreNormal");
+                case Const.DIFFICULT_NORMAL: SetHighScore("highScoreNormal");
                     break;
-                case 2: SetHighScore("highScoreHard");
+                case Const.DIFFICULT_HARD: SetHighScore("highScoreHard");
                     break;
             }
         }
