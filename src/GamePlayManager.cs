@@ -144,7 +144,7 @@ public class GamePlayManager : MonoBehaviour {
         bool gameOverFlag = false;
         switch (pointer.CurrentPointerSpriteIndex)
         {
-            case 0: if (pointer.IsOnYellow == false)
+            case Const.QUARTER_CIRCLE_INDEX_YELLOW: if (pointer.IsOnYellow == false)
                 {
                     gameOverFlag = true;
                 }
@@ -153,7 +153,7 @@ public class GamePlayManager : MonoBehaviour {
                     quarterCircles.YellowHit();
                 }
                 break;
-            case 1: if (pointer.IsOnRed == false)
+            case Const.QUARTER_CIRCLE_INDEX_RED: if (pointer.IsOnRed == false)
                 {
                     gameOverFlag = true;
                 }
@@ -162,7 +162,7 @@ public class GamePlayManager : MonoBehaviour {
                     quarterCircles.RedHit();
                 }
                 break;
-            case 2: if (pointer.IsOnBlue == false)
+            case Const.QUARTER_CIRCLE_INDEX_BLUE: if (pointer.IsOnBlue == false)
                 {
                     gameOverFlag = true;
                 }
@@ -171,7 +171,7 @@ public class GamePlayManager : MonoBehaviour {
                     quarterCircles.BlueHit();
                 }
                 break;
-            case 3: if (pointer.IsOnPurple == false)
+            case Const.QUARTER_CIRCLE_INDEX_PURPLE: if (pointer.IsOnPurple == false)
                 {
                     gameOverFlag = true;
                 }
@@ -194,7 +194,7 @@ public class GamePlayManager : MonoBehaviour {
         bool gameOverFlag = false;
         switch (pointer.CurrentPointerSpriteIndex)
         {
-            case 0:
+            case Const.QUARTER_CIRCLE_INDEX_YELLOW:
                 if (pointer.IsOnYellow == false)
                 {
                     gameOverFlag = true;
@@ -205,7 +205,7 @@ public class GamePlayManager : MonoBehaviour {
                     pointer.LoopNumber = 0;
                 }
                 break;
-            case 1:
+            case Const.QUARTER_CIRCLE_INDEX_RED:
                 if (pointer.IsOnRed == false)
                 {
                     gameOverFlag = true;
@@ -216,7 +216,7 @@ public class GamePlayManager : MonoBehaviour {
                     pointer.LoopNumber = 0;
                 }
                 break;
-            case 2:
+            case Const.QUARTER_CIRCLE_INDEX_BLUE:
                 if (pointer.IsOnBlue == false)
                 {
                     gameOverFlag = true;
@@ -227,7 +227,7 @@ public class GamePlayManager : MonoBehaviour {
                     pointer.LoopNumber = 0;
                 }
                 break;
-            case 3:
+            case Const.QUARTER_CIRCLE_INDEX_PURPLE:
                 if (pointer.IsOnPurple == false)
                 {
                     gameOverFlag = true;
@@ -251,7 +251,7 @@ public class GamePlayManager : MonoBehaviour {
         bool gameOverFlag = false;
         switch (pointer.CurrentPointerSpriteIndex)
         {
-            case 0:
+            case Const.QUARTER_CIRCLE_INDEX_YELLOW:
                 if (pointer.IsOnYellow == false)
                 {
                     gameOverFlag = true;
@@ -262,7 +262,7 @@ public class GamePlayManager : MonoBehaviour {
                     pointer.LoopNumber = 0;
                 }
                 break;
-            case 1:
+            case Const.QUARTER_CIRCLE_INDEX_RED:
                 if (pointer.IsOnRed == false)
                 {
                     gameOverFlag = true;
@@ -273,7 +273,7 @@ public class GamePlayManager : MonoBehaviour {
                     pointer.LoopNumber = 0;
                 }
                 break;
-            case 2:
+            case Const.QUARTER_CIRCLE_INDEX_BLUE:
                 if (pointer.IsOnBlue == false)
                 {
                     gameOverFlag = true;
@@ -284,7 +284,7 @@ public class GamePlayManager : MonoBehaviour {
                     pointer.LoopNumber = 0;
                 }
                 break;
-            case 3:
+            case Const.QUARTER_CIRCLE_INDEX_PURPLE:
                 if (pointer.IsOnPurple == false)
                 {
                     gameOverFlag = true;
