@@ -161,13 +161,13 @@ public class GameOverManager : MonoBehaviour {
         // The banner is destroyed before the scene change because it is not part of the scene and
         // would otherwise stay on screen.
         HideAd();
-        Application.LoadLevel(1);
+        Application.LoadLevel(Const.GAME_PLAY_SCENE);
     }
 
     private void Menu()
     {
         HideAd();
-        Application.LoadLevel(0);
+        Application.LoadLevel(Const.MENU_SCENE);
     }
 
     private GameObject CircleBeingTouched()

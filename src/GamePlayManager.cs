@@ -69,7 +69,7 @@ public class GamePlayManager : MonoBehaviour {
 	void Update () {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            Application.LoadLevel(0);
+            Application.LoadLevel(Const.MENU_SCENE);
         }
         bool gameOverFlag = false;
         // Hit flags are cleared every frame, so a hit keeps its animation flag only until the next
@@ -324,7 +324,7 @@ public class GamePlayManager : MonoBehaviour {
     private void GameOver()
     {
         SetPlayerPrefs();
-        Application.LoadLevel(2);
+        Application.LoadLevel(Const.GAME_OVER_SCENE);
     }
 
     private void SetPlayerPrefs()
