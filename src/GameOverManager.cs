@@ -73,27 +73,27 @@ public class GameOverManager : MonoBehaviour {
 
     private void GetPlayerPrefs() {
         // Without stored keys, sound stays on and difficulty stays Normal.
-        if(PlayerPrefs.HasKey("sound"))
+        if(PlayerPrefs.HasKey(Const.PLAYER_PREFS_SOUND_KEY))
         {
-            sound = PlayerPrefs.GetInt("sound") == 1;
+            sound = PlayerPrefs.GetInt(Const.PLAYER_PREFS_SOUND_KEY) == Const.SOUND_ON;
         }
-        if (PlayerPrefs.HasKey("difficult"))
+        if (PlayerPrefs.HasKey(Const.PLAYER_PREFS_DIFFICULT_KEY))
         {
-            difficult = PlayerPrefs.GetInt("difficult");
+            difficult = PlayerPrefs.GetInt(Const.PLAYER_PREFS_DIFFICULT_KEY);
         }
         // A difficulty outside 0–2 loads no high score, so the high score shows as 0.
         switch (difficult)
         {
-            case Const.DIFFICULT_EASY: GetHighScore("highScoreEasy");
+            case Const.DIFFICULT_EASY: GetHighScore(Const.PLAYER_PREFS_HIGH_SCORE_EASY);
                 break;
-            case Const.DIFFICULT_NORMAL: GetHighScore("highScoreNormal");
+            case Const.DIFFICULT_NORMAL: GetHighScore(Const.PLAYER_PREFS_HIGH_SCORE_NORMAL);
                 break;
-            case Const.DIFFICULT_HARD: GetHighScore("highScoreHard");
+            case Const.DIFFICULT_HARD: GetHighScore(Const.PLAYER_PREFS_HIGH_SCORE_HARD);
                 break;
         }
-        if (PlayerPrefs.HasKey("playerScore"))
+        if (PlayerPrefs.HasKey(Const.PLAYER_PREFS_PLAYER_SCORE))
         {
-            playerScore = PlayerPrefs.GetInt("playerScore");
+            playerScore = PlayerPrefs.GetInt(Const.PLAYER_PREFS_PLAYER_SCORE);
         }
     }
 

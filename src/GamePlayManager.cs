@@ -36,18 +36,18 @@ public class GamePlayManager : MonoBehaviour {
     private void GetPlayerPrefs()
     {        
         // A missing key reads as 0, so sound is off here until it has been stored.
-        sound = PlayerPrefs.GetInt("sound") == 1;
-        if (PlayerPrefs.HasKey("difficult"))
+        sound = PlayerPrefs.GetInt(Const.PLAYER_PREFS_SOUND_KEY) == Const.SOUND_ON;
+        if (PlayerPrefs.HasKey(Const.PLAYER_PREFS_DIFFICULT_KEY))
         {
-            difficult = PlayerPrefs.GetInt("difficult");
+            difficult = PlayerPrefs.GetInt(Const.PLAYER_PREFS_DIFFICULT_KEY);
         }
         switch (difficult)
         {
-            case Const.DIFFICULT_EASY: GetHighScore("highScoreEasy");
+            case Const.DIFFICULT_EASY: GetHighScore(Const.PLAYER_PREFS_HIGH_SCORE_EASY);
                 break;
-            case Const.DIFFICULT_NORMAL: GetHighScore("highScoreNormal");
+            case Const.DIFFICULT_NORMAL: GetHighScore(Const.PLAYER_PREFS_HIGH_SCORE_NORMAL);
                 break;
-            case Const.DIFFICULT_HARD: GetHighScore("highScoreHard");
+            case Const.DIFFICULT_HARD: GetHighScore(Const.PLAYER_PREFS_HIGH_SCORE_HARD);
                 break;
         }
     }
@@ -329,18 +329,18 @@ public class GamePlayManager : MonoBehaviour {
 
     private void SetPlayerPrefs()
     {
-        PlayerPrefs.SetInt("playerScore", score);
+        PlayerPrefs.SetInt(Const.PLAYER_PREFS_PLAYER_SCORE, score);
         // Only a strictly higher score is stored. highScore keeps its loaded value, so saving on
         // pause and again at game over compares against the same number.
         if(score > highScore)
         {
             switch (difficult)
             {
-                case Const.DIFFICULT_EASY: SetHighScore("highScoreEasy");
+                case Const.DIFFICULT_EASY: SetHighScore(Const.PLAYER_PREFS_HIGH_SCORE_EASY);
                     break;
-                case Const.DIFFICULT_NORMAL: SetHighScore("highScoreNormal");
+                case Const.DIFFICULT_NORMAL: SetHighScore(Const.PLAYER_PREFS_HIGH_SCORE_NORMAL);
                     break;
-                case Const.DIFFICULT_HARD: SetHighScore("highScoreHard");
+                case Const.DIFFICULT_HARD: SetHighScore(Const.PLAYER_PREFS_HIGH_SCORE_HARD);
                     break;
             }
         }
