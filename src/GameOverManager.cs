@@ -146,10 +146,10 @@ public class GameOverManager : MonoBehaviour {
             }
             switch (selectedObject.name)
             {
-                case "playAgainCircle":
+                case Const.GAME_OVER_CIRCLE_PLAY_AGAIN:
                     PlayAgain();
                     break;
-                case "menuCircle":
+                case Const.GAME_OVER_CIRCLE_MENU:
                     Menu();
                     break;
             }

@@ -49,16 +49,16 @@ public class Pointer : MonoBehaviour {
         ResetTriggers();        
         switch (other.tag)
         {
-            case "quarterCircleYellow":
+            case Tags.QUARTER_CIRCLE_YELLOW:
             IsOnYellow = true;
                 break;
-            case "quarterCircleRed":
+            case Tags.QUARTER_CIRCLE_RED:
             IsOnRed = true;
                 break;
-            case "quarterCircleBlue":
+            case Tags.QUARTER_CIRCLE_BLUE:
             IsOnBlue = true;
                 break;
-            case "quarterCirclePurple":
+            case Tags.QUARTER_CIRCLE_PURPLE:
             IsOnPurple = true;
                 break;
         }
