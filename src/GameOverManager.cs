@@ -180,10 +180,9 @@ public class GameOverManager : MonoBehaviour {
             Touch touch = Input.GetTouch(0);
             if (touch.phase == TouchPhase.Began)
             {
-                Vector3 wp = Camera.main.ScreenToWorldPoint(touch.position);
-                Vector2 touchPos = new Vector2(wp.x, wp.y);
+                Vector3 worldPoint = Camera.main.ScreenToWorldPoint(touch.position);
                 // A zero-length ray tests the single point under the finger against 2D colliders.
-                RaycastHit2D hit = Physics2D.Raycast(touchPos, Vector2.zero);
+                RaycastHit2D hit = Physics2D.Raycast(worldPoint, Vector2.zero);
                 if (hit.collider != null)
                 {
                     objectBeingTouched = hit.collider.gameObject;

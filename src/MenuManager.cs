@@ -260,8 +260,7 @@ public class MenuManager : MonoBehaviour
 
     private void ChangeSoundCircleSprite(SpriteRenderer spriteRenderer)
     {
-        Sprite soundCircleSprite = sound ? soundOnSprite : soundOffSprite;
-        spriteRenderer.sprite = soundCircleSprite;
+        spriteRenderer.sprite = sound ? soundOnSprite : soundOffSprite;
     }
 
     /**
