@@ -20,7 +20,6 @@ public class GamePlayManager : MonoBehaviour {
     private bool sound;
     private int difficult = Const.DIFFICULT_NORMAL;
     private bool firstTouch;
-    private int lastHit;
 
 	// Use this for initialization
 	void Start () {
